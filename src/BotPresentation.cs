@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class BotPresentation : MonoBehaviour 
+{
+	private Animator anim;
+
+	public BotPresentation ()
+	{
+		
+	}
+
+	void Awake()
+	{
+		anim = GetComponent<Animator> ();
+	}
+
+	/// <summary>
+	/// Runs on each enable, so re-enabling replays the intro.
+	/// </summary>
+	void OnEnable () 
+	{
+		anim.speed = 0.75f;
+		anim.SetTrigger ("Start");	
+	}
+
+	public void StepSound()
+	{
+	
+	}
+    
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds checkmark objects; Awake does nothing.
+/// </summary>
+public class Challenges : MonoBehaviour 
+{
+	public GameObject[] checkmarks;
+
+	void Awake ()
+    {
+
+    }
+}
