@@ -11,6 +11,7 @@ public class MenuManager : MonoBehaviour
 	// Use this for initialization
 	void Awake()
 	{
+		Soomla.Store.SoomlaStore.Initialize(new mySoomlaAssets());
 		adsManager = unityAds.GetComponent<myAdsManager>();
 		selectionMenu.SetActive(false);
 		storeMenu.SetActive(false);
