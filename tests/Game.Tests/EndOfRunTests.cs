@@ -43,22 +43,33 @@ public class EndOfRunTests : Fixture
 	}
 
 	[Fact]
-	public void ChallengesPayOnceAtTheirThresholdsAndShowOneAtATime()
+	public void EachChallengePaysOnceAtItsThresholdAndTheyShowOneAtATime()
 	{
-		myCamera game = EndRunAt(1000);
-		Assert.Equal(new[] { 0, 1, 2, 3, 5, 7 }, Shown(game));
-		Assert.Equal(200 + 5000 + 2000, Credits);
-		StoreInventory.GiveItem("totalDistance_ID", 98999);
-		game = EndRunAt(20);
-		Assert.Equal(new[] { 4, 6, 8, 9 }, Shown(game));
-		Assert.Equal(7200 + 4 + 1000 + 2000 + 3000 + 5000, Credits);
-		Assert.True(game.endGamePanel.activeSelf);
+		(int total, int distance, int[] shown, int reward)[] runs =
+		{
+			(0, 250, new[] { 2 }, 1000),
+			(250, 500, new[] { 1, 5 }, 2000),
+			(750, 1000, new[] { 0, 3, 7 }, 4000),
+			(4989, 11, new[] { 4 }, 1000),
+			(9989, 11, new[] { 6 }, 2000),
+			(49989, 11, new[] { 8 }, 3000),
+			(99989, 11, new[] { 9 }, 5000),
+		};
+		foreach ((int total, int distance, int[] shown, int reward) in runs)
+		{
+			VirtualCurrencyStorage.SetBalance(mySoomlaAssets.totalDISTANCE, total);
+			int before = Credits;
+			myCamera game = EndRunAt(distance);
+			Assert.Equal(shown, Shown(game));
+			Assert.Equal(distance / 5 + reward, Credits - before);
+			Assert.True(game.endGamePanel.activeSelf);
+		}
 	}
 
 	static List<int> Shown(myCamera game)
 	{
 		List<int> shown = new List<int>();
-		while (game.achievementMenu.activeSelf)
+		for (int i = 0; i < 10 && game.achievementMenu.activeSelf; i++)
 		{
 			shown.Add(System.Array.IndexOf(game.challenges, game.completedChallenge.text));
 			game.DisplayChallenges();
