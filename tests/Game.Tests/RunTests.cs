@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Soomla.Store;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
