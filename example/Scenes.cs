@@ -160,8 +160,8 @@ public static class Scenes
 
 	static GameObject[] Buildings(GameObject parent)
 	{
-		GameObject[] blocks = new GameObject[3];
-		for (int i = 0; i < 3; i++)
+		GameObject[] blocks = new GameObject[2];
+		for (int i = 0; i < 2; i++)
 		{
 			blocks[i] = Make("Buildings" + i, parent, false, "Buildings");
 			Box(blocks[i], new Vector3(0, 10, 240), new Vector3(10, 2, 0.2f), true);

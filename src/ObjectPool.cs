@@ -23,8 +23,8 @@ public class ObjectPool : MonoBehaviour {
 		bulletCount = 0;
 		carCount = 0;
 
-		// Range(0, 3) can return 2, which is placed once in Awake and then wrapped past.
-		buildingsCount = Random.Range (0, 3);
+		// Range(0, 2) returns 0 or 1, the two blocks that are cycled.
+		buildingsCount = Random.Range (0, 2);
 		// Integer Range excludes the max, so this yields 1 to 4 and the default case is never
 		// reached.
 		int myRand = Random.Range (1, 5);

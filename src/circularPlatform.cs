@@ -41,7 +41,7 @@ public class circularPlatform : MonoBehaviour
 
         // The angle is divided by 180 instead of multiplied by pi/180, so speed is in these units,
         // not degrees; direction adds a phase offset of direction * myPi.
-        myX = centerX + (Mathf.Cos((degrees + (direction * myPi)) / 180) * myRad);
+        myX = centerX - (Mathf.Cos((degrees + (direction * myPi)) / 180) * myRad);
         myY = centerY + (Mathf.Sin((degrees + (direction * myPi)) / 180) * myRad);
 
         // The circle lies in the y-z plane; x is kept.

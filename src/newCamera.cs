@@ -19,9 +19,9 @@ public class newCamera : MonoBehaviour
     {
         defaultPos = new Vector3(0, 200, 0);
         rb = GetComponent<Rigidbody>();
-        // Picks the first of the first two pool entries; values 0 and 1 come from Range with an
+        // Picks one of the first two pool entries; values 0 and 1 come from Range with an
         // exclusive upper bound.
-        buildingsCount = Random.Range(0, 3);
+        buildingsCount = Random.Range(0, 2);
         // Range(1, 5) yields 1 to 4, giving a start z of -60, -120, -180 or 0.
         int choice = Random.Range(1, 5);
         switch (choice)

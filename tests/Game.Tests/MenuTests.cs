@@ -102,5 +102,10 @@ public class MenuTests : Fixture
 		Assert.Equal(end + 480, camera.myPosition.z, 1);
 		Assert.Equal(2, System.Array.FindAll(camera.lowerBuildings, b => b.activeSelf).Length);
 		Assert.InRange(ParkShip(camera.transform), 0, 5);
+		for (int i = 0; i < 10; i++)
+		{
+			Load("MainMenuNew");
+			Assert.Equal(2, System.Array.FindAll(One<newCamera>().lowerBuildings, b => b.activeSelf).Length);
+		}
 	}
 }

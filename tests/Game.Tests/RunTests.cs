@@ -168,7 +168,9 @@ public class RunTests : Fixture
 		}
 		Transform circle = One<circularPlatform>().transform;
 		Vector3 was = circle.position;
-		Engine.Run(2.1f);
+		Engine.Run(0.1f);
+		Assert.Equal(was.z, circle.position.z, 1);
+		Engine.Run(2f);
 		Assert.True(One<Smasher>().GetComponent<Animator>().GetBool("SmashAgain"));
 		Assert.InRange(One<Baseballer>().GetComponent<Animator>().speed, 1.1f, 1.55f);
 		Assert.NotEqual(was.y, circle.position.y);
@@ -212,6 +214,11 @@ public class RunTests : Fixture
 		Assert.Equal(end + 480, pool.myPosition.z, 1);
 		Assert.Equal(2, System.Array.FindAll(pool.lowerBuildings, b => b.activeSelf).Length);
 		Assert.InRange(ParkShip(camera), -100, -95);
+		for (int i = 0; i < 10; i++)
+		{
+			Load("Game");
+			Assert.Equal(2, System.Array.FindAll(One<ObjectPool>().lowerBuildings, b => b.activeSelf).Length);
+		}
 	}
 
 	[Fact]
