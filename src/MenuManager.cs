@@ -17,10 +17,9 @@ public class MenuManager : MonoBehaviour
 		storeMenu.SetActive(false);
 		achievementsMenu.SetActive(false);
 		backButton.SetActive(false);
-		// Balances are stored as SOOMLA currency amounts, so they are cast to int for display.
-		bestScore.text = "BEST DISTANCE: " + (int)Soomla.Store.StoreInventory.GetItemBalance("bestDistance_ID");
-		totalCompleted.text = "COMPLETED: " + (int)Soomla.Store.StoreInventory.GetItemBalance("totalDistance_ID") + "M";
-		myCredits.text = ((int)Soomla.Store.StoreInventory.GetItemBalance("credits_ID")).ToString();
+		bestScore.text = "BEST DISTANCE: " + Soomla.Store.StoreInventory.GetItemBalance("bestDistance_ID");
+		totalCompleted.text = "COMPLETED: " + Soomla.Store.StoreInventory.GetItemBalance("totalDistance_ID") + "M";
+		myCredits.text = Soomla.Store.StoreInventory.GetItemBalance("credits_ID").ToString();
 
 		// Each challenge good has balance 0 until bought; index i of checkmarks maps to chalN_ID
 		// with N = i + 1, so the array needs at least ten entries.
@@ -240,7 +239,7 @@ public class MenuManager : MonoBehaviour
 	{     
 		if(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MainMenuNew")
 		{
-			myCredits.text = ((int)Soomla.Store.StoreInventory.GetItemBalance("credits_ID")).ToString();
+			myCredits.text = Soomla.Store.StoreInventory.GetItemBalance("credits_ID").ToString();
 		}
 	}  
 
