@@ -4,11 +4,6 @@ public class BotPresentation : MonoBehaviour
 {
 	private Animator anim;
 
-	public BotPresentation ()
-	{
-		
-	}
-
 	void Awake()
 	{
 		anim = GetComponent<Animator> ();
