@@ -21,7 +21,7 @@ public class LaneSpawner : MonoBehaviour {
 		myCamera = Camera.main;
 		difficulty = 1;
 		active = true;
-		currentPos = new Vector3 (0, 0, 0);
+		currentPos = Vector3.zero;
 	}
 	
 	// Update is called once per frame
